@@ -1,0 +1,6 @@
+namespace Gioco_Priberia
+{
+    class LegacyHelper
+    {
+    }
+}
