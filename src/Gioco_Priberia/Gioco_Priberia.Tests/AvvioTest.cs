@@ -11,9 +11,11 @@ namespace Gioco_Priberia.Tests
             {
                 game.RunOneFrame();
 
-                foreach (var nome in new[] { "sfondo", "inizio", "over", "palla", "verde", "bomba" })
-                    Assert.NotNull(Gioco.Campo<Oggetto>(game, nome).texture);
-                Assert.Equal(23, Gioco.Campo<Oggetto[]>(game, "snake")[199].texture.Width);
+                var immagini = new[] { "sfondo", "sfondo", "inizio", "immagine", "over", "over",
+                                       "palla", "palla_blu2", "verde", "palla_verde", "bomba", "palla" };
+                for (int i = 0; i < immagini.Length; i += 2)
+                    Assert.Equal(immagini[i + 1], Gioco.Campo<Oggetto>(game, immagini[i]).texture.Name);
+                Assert.Equal("ottagono", Gioco.Campo<Oggetto[]>(game, "snake")[199].texture.Name);
                 Assert.NotNull(Gioco.Campo<Microsoft.Xna.Framework.Graphics.SpriteFont>(game, "font"));
                 Assert.False(Gioco.Campo<bool>(game, "start"));
             }

@@ -20,12 +20,6 @@ namespace Gioco_Priberia.Tests
             typeof(Game1).GetField("random", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, new Random(1));
         }
 
-        public static void Tasti(params Keys[] tasti)
-        {
-            typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { new List<Keys>(tasti) });
-        }
-
         public static T Campo<T>(Game1 gioco, string nome)
         {
             return (T)typeof(Game1).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gioco);
@@ -40,7 +34,8 @@ namespace Gioco_Priberia.Tests
 
         public void Passo(int ms, params Keys[] tasti)
         {
-            Tasti(tasti);
+            typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { new List<Keys>(tasti) });
             Update(new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(ms)));
         }
 
