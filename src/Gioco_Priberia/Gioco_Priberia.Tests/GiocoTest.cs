@@ -77,6 +77,11 @@ namespace Gioco_Priberia.Tests
                 gioco.Passo(0);
                 Assert.True(palla.vivo);
                 Assert.NotEqual(centro, palla.posizione);
+
+                // dopo diciannove palle n supera i duecento pezzi creati
+                for (int i = 0; i < 18; i++)
+                    gioco.Mangia("palla");
+                Assert.Equal(202, gioco.Campo<int>("n"));
             }
         }
 
@@ -151,17 +156,23 @@ namespace Gioco_Priberia.Tests
             {
                 gioco.Mangia("palla");
                 gioco.Passo(0, Keys.Right);
+                // la testa lascia il corpo: la partita resta finita finché non si preme A
+                gioco.Passo(0, Keys.Up);
+                gioco.Passo(0);
+                Assert.True(gioco.Campo<bool>("game_over"));
                 gioco.Passo(0, Keys.A);
                 Assert.False(gioco.Campo<bool>("game_over"));
                 Assert.False(gioco.Campo<bool>("start"));
                 Assert.Equal(0, gioco.Campo<int>("punteggio"));
                 Assert.Equal(100, gioco.Campo<int>("interv"));
+                Assert.Equal(new Vector2(743, 450), gioco.Snake[1].posizione);
+                Assert.Equal(new Vector2(720 + 23 * 199, 450), gioco.Snake[199].posizione);
 
                 gioco.Passo(0, Keys.Enter);
                 gioco.Passo(101);
                 gioco.Passo(0);
-                // la direzione resta quella dell'ultima freccia premuta
-                Assert.Equal(new Vector2(743, 450), gioco.Snake[0].posizione);
+                // riparte verso sinistra come la prima partita
+                Assert.Equal(new Vector2(697, 450), gioco.Snake[0].posizione);
                 Assert.False(gioco.Campo<bool>("game_over"));
             }
         }

@@ -373,7 +373,7 @@ namespace Gioco_Priberia
                 #region game_over(testa2)
                 float aX = snake[0].posizione.X;
                 float aY = snake[0].posizione.Y;
-                for (int i = 1; i < n; i++)
+                for (int i = 1; i < Math.Min(n, cento); i++)
                 {
                     float[] bX = new float[n];
                     bX[i] = snake[i].posizione.X;
@@ -382,7 +382,7 @@ namespace Gioco_Priberia
 
 
 
-                    if (aX == bX[i] && aY == bY[i])
+                    if (aX == bX[i] && aY == bY[i] || game_over)
                     {
                         game_over = true;
 
@@ -400,13 +400,15 @@ namespace Gioco_Priberia
                              ciao = 1;
                              var = 1;
                              //rianimo la mia macchinina
+                            a = graphics.GraphicsDevice.Viewport.Width / 2;
+                            snake[0].direzione = 4;
                             for (int i1 = 0; i1 < cento; i1++)
                             {
 
                                 snake[0].posizione = new Vector2(graphics.GraphicsDevice.Viewport.Width / 2, graphics.GraphicsDevice.Viewport.Height / 2);
-                                snake[i1].posizione.X += a;
+                                snake[i1].posizione.X = a;
                                 a += 23;
-                                snake[i1].posizione.Y += graphics.GraphicsDevice.Viewport.Height / 2;
+                                snake[i1].posizione.Y = graphics.GraphicsDevice.Viewport.Height / 2;
                                 if (i1 <= n || !start)
                                     snake[i1].vivo = true;
                                 else
