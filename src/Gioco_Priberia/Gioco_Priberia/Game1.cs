@@ -217,8 +217,8 @@ namespace Gioco_Priberia
                 tempo = tempo + gameTime.ElapsedGameTime.Milliseconds;
 
                 //con tastiera controlli la direzione
-                if (!(snake[0].posizione.X < 0 && snake[0].posizione.X <= 1440
-                        && snake[0].posizione.Y >= 0 && snake[0].posizione.Y <= 900))
+                if (!(snake[0].posizione.X < 0 && snake[0].posizione.X <= w
+                        && snake[0].posizione.Y >= 0 && snake[0].posizione.Y <= h))
 
                 {
                     if (tastiera.IsKeyDown(Keys.Up) && tastiera2.IsKeyUp(Keys.Up))
@@ -375,14 +375,7 @@ namespace Gioco_Priberia
                 float aY = snake[0].posizione.Y;
                 for (int i = 1; i < Math.Min(n, cento); i++)
                 {
-                    float[] bX = new float[n];
-                    bX[i] = snake[i].posizione.X;
-                    float[] bY = new float[n];
-                    bY[i] = snake[i].posizione.Y;
-
-
-
-                    if (aX == bX[i] && aY == bY[i] || game_over)
+                    if (aX == snake[i].posizione.X && aY == snake[i].posizione.Y || game_over)
                     {
                         game_over = true;
 
