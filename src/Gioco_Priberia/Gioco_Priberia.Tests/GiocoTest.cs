@@ -96,7 +96,7 @@ namespace Gioco_Priberia.Tests
                 Assert.False(verde.vivo);
 
                 gioco.Mangia("palla");
-                Assert.Equal(8, gioco.Campo<int>("var"));
+                Assert.Equal(8, gioco.Campo<int>("contaVerde"));
                 Assert.True(verde.vivo);
 
                 gioco.Mangia("verde");
@@ -116,7 +116,7 @@ namespace Gioco_Priberia.Tests
                 Assert.False(bomba.vivo);
 
                 gioco.Mangia("palla");
-                Assert.Equal(10, gioco.Campo<int>("ciao"));
+                Assert.Equal(10, gioco.Campo<int>("contaBomba"));
                 Assert.True(bomba.vivo);
 
                 gioco.Mangia("bomba");

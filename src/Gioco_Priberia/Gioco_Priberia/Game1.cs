@@ -16,7 +16,7 @@ namespace Gioco_Priberia
         SpriteBatch spriteBatch;
 
         SpriteFont font;
-        int a = 0;
+        int xSegmento = 0;
 
         const int h = 900;
         const int w = 1440;
@@ -37,12 +37,12 @@ namespace Gioco_Priberia
         int punteggio = 0;
         int tempo = 0;
         int n = 50;
-        int cento = 200;
-        int ciao = 1;
+        int segmenti = 200;
+        int contaBomba = 1;
         int interv = 100;
         Boolean start = false;
         Boolean pausa = false;
-        int var = 1;
+        int contaVerde = 1;
 
 
 
@@ -67,7 +67,7 @@ namespace Gioco_Priberia
 
         protected override void LoadContent()
         {
-            a = graphics.GraphicsDevice.Viewport.Width / 2;
+            xSegmento = graphics.GraphicsDevice.Viewport.Width / 2;
             spriteBatch = new SpriteBatch(GraphicsDevice);
 
 
@@ -94,14 +94,14 @@ namespace Gioco_Priberia
             font = Content.Load<SpriteFont>("font");
 
         
-            for (int i = 0; i < cento; i++)
+            for (int i = 0; i < segmenti; i++)
             {
 
                  snake[i] = new Oggetto();
                 snake[i].texture = Content.Load<Texture2D>("ottagono");
                 snake[0].posizione = new Vector2(graphics.GraphicsDevice.Viewport.Width / 2, graphics.GraphicsDevice.Viewport.Height / 2);
-                snake[i].posizione.X += a;
-                a += 23;
+                snake[i].posizione.X += xSegmento;
+                xSegmento += 23;
                 snake[i].posizione.Y += graphics.GraphicsDevice.Viewport.Height / 2;
                 if (i <= n || !start)
                     snake[i].vivo = true;
@@ -158,7 +158,7 @@ namespace Gioco_Priberia
                         tempo = 0;
 
 
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -173,7 +173,7 @@ namespace Gioco_Priberia
                     if (tempo > interv)
                     {
                         tempo = 0;
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -187,7 +187,7 @@ namespace Gioco_Priberia
                     if (tempo > interv)
                     {
                         tempo = 0;
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -203,7 +203,7 @@ namespace Gioco_Priberia
                     if (tempo > interv)
                     {
                         tempo = 0;
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -225,7 +225,7 @@ namespace Gioco_Priberia
                     {
                         snake[0].direzione = 1;
 
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -239,7 +239,7 @@ namespace Gioco_Priberia
                     {
                         snake[0].direzione = 3;
 
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -252,7 +252,7 @@ namespace Gioco_Priberia
                     {
                         snake[0].direzione = 4;
 
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -264,7 +264,7 @@ namespace Gioco_Priberia
                     {
                         snake[0].direzione = 2;
 
-                        for (int m = cento - 1; m > 0; m--)
+                        for (int m = segmenti - 1; m > 0; m--)
                         {
                             snake[m].posizione.X = snake[m - 1].posizione.X;
                             snake[m].posizione.Y = snake[m - 1].posizione.Y;
@@ -284,7 +284,7 @@ namespace Gioco_Priberia
                 Rectangle rettPalla = new Rectangle((int)palla.posizione.X, (int)palla.posizione.Y,
                 palla.texture.Width, palla.texture.Height);
 
-                Rectangle rettVhead = new Rectangle((int)snake[0].posizione.X, (int)snake[0].posizione.Y,
+                Rectangle rettTesta = new Rectangle((int)snake[0].posizione.X, (int)snake[0].posizione.Y,
                 snake[0].texture.Width, snake[0].texture.Height);
 
                 Rectangle rettVerde = new Rectangle((int)verde.posizione.X, (int)verde.posizione.Y,
@@ -298,15 +298,15 @@ namespace Gioco_Priberia
                 if (palla.vivo == true)
                 {
 
-                    if (rettVhead.Intersects(rettPalla))
+                    if (rettTesta.Intersects(rettPalla))
                     {
                         palla.vivo = false;
                         punteggio += 10;
                         n += 8;
                         interv -= 4;
                         
-                        var++;
-                        ciao++;
+                        contaVerde++;
+                        contaBomba++;
                     }
 
                 }
@@ -319,17 +319,17 @@ namespace Gioco_Priberia
                 }
                 //PALLONCINO(PUNTI BONUS)
 
-                if (var % 8 == 0)
+                if (contaVerde % 8 == 0)
                 {
                     if (verde.vivo == true)
                     {
 
-                        if (rettVhead.Intersects(rettVerde))
+                        if (rettTesta.Intersects(rettVerde))
                         {
                             verde.vivo = false;
                             punteggio += 30;
                            
-                            var++;
+                            contaVerde++;
 
                         }
 
@@ -346,15 +346,15 @@ namespace Gioco_Priberia
                 }
                 //BOMBA(I PUNTI DIMINUISCONO)
 
-                if (ciao % 10 == 0)
+                if (contaBomba % 10 == 0)
                 {
                     if (bomba.vivo == true)
                     {
-                        if (rettVhead.Intersects(rettBomba))
+                        if (rettTesta.Intersects(rettBomba))
                         {
                             bomba.vivo = false;
                             punteggio -= 30;
-                            ciao++;
+                            contaBomba++;
                         }
                     }
                     else
@@ -373,7 +373,7 @@ namespace Gioco_Priberia
                 #region game_over(testa2)
                 float aX = snake[0].posizione.X;
                 float aY = snake[0].posizione.Y;
-                for (int i = 1; i < Math.Min(n, cento); i++)
+                for (int i = 1; i < Math.Min(n, segmenti); i++)
                 {
                     if (aX == snake[i].posizione.X && aY == snake[i].posizione.Y || game_over)
                     {
@@ -386,21 +386,21 @@ namespace Gioco_Priberia
                             punteggio = 0;
                             tempo = 0;
                            n = 50;
-                            cento = 200;
+                            segmenti = 200;
                             interv = 100;
                             start = false;
                             pausa = false;
-                             ciao = 1;
-                             var = 1;
+                             contaBomba = 1;
+                             contaVerde = 1;
                              //rianimo la mia macchinina
-                            a = graphics.GraphicsDevice.Viewport.Width / 2;
+                            xSegmento = graphics.GraphicsDevice.Viewport.Width / 2;
                             snake[0].direzione = 4;
-                            for (int i1 = 0; i1 < cento; i1++)
+                            for (int i1 = 0; i1 < segmenti; i1++)
                             {
 
                                 snake[0].posizione = new Vector2(graphics.GraphicsDevice.Viewport.Width / 2, graphics.GraphicsDevice.Viewport.Height / 2);
-                                snake[i1].posizione.X = a;
-                                a += 23;
+                                snake[i1].posizione.X = xSegmento;
+                                xSegmento += 23;
                                 snake[i1].posizione.Y = graphics.GraphicsDevice.Viewport.Height / 2;
                                 if (i1 <= n || !start)
                                     snake[i1].vivo = true;
@@ -453,7 +453,7 @@ namespace Gioco_Priberia
 
                     over.disegnatore(spriteBatch);
                 }
-                for (int i = 0; i < cento; i++)
+                for (int i = 0; i < segmenti; i++)
                 {
                     if (!(game_over == true || i > n))
                         snake[i].disegnatore(spriteBatch);
@@ -475,12 +475,12 @@ namespace Gioco_Priberia
 
             }
 
-            if (var % 8 == 0)
+            if (contaVerde % 8 == 0)
             {
                 verde.disegnatore(spriteBatch);
             }
 
-            if (ciao % 10 == 0)
+            if (contaBomba % 10 == 0)
             {
                 bomba.disegnatore(spriteBatch);
             }
